@@ -66,15 +66,15 @@ public partial class FAQ_Add : System.Web.UI.Page
 
         if (Mode == "upt")
         {
-            var falDto = faqDal.GetModel(FAQID);
-            if (falDto == null)
+            var faqDto = faqDal.GetModel(FAQID);
+            if (faqDto == null)
             {
                 throw new HttpException(404, "record not found");
             }
-            ddlCategory.SelectedValue = falDto.FAQCategory;
-            txtTitle.Text = falDto.FAQTitle;
-            txtOrderNumber.Text = falDto.OrderNumber.ToString();
-            var answer = Server.HtmlDecode(falDto.FAQAnswer); //Decode answer
+            ddlCategory.SelectedValue = faqDto.FAQCategory;
+            txtTitle.Text = faqDto.FAQTitle;
+            txtOrderNumber.Text = faqDto.OrderNumber.ToString();
+            var answer = Server.HtmlDecode(faqDto.FAQAnswer); //Decode answer
             // This reverses the save format. "<p>a</p><p>b</p>" decodes, loses its "<p>" tags and
             // then its final "</p>", which leaves "a</p>b" and finally "a\r\nb".
             answer = answer.Replace("<p>", "");
@@ -86,7 +86,7 @@ public partial class FAQ_Add : System.Web.UI.Page
             }
             answer = answer.Replace("</p>", "\r\n");
             txtAnswer.Text = answer;
-            txtOrderNumber.Text = falDto.OrderNumber.ToString();
+            txtOrderNumber.Text = faqDto.OrderNumber.ToString();
         }
 
     }
