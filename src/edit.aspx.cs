@@ -98,7 +98,7 @@ public partial class FAQ_Add : System.Web.UI.Page
         string title = txtTitle.Text.Trim();
         string answer = txtAnswer.Text.Trim();
 
-        string orderNumber = txtOrderNumber.Text.ToString();
+        string orderNumber = txtOrderNumber.Text;
         int number = 0;
         // Text that does not parse as an integer stops the save with an alert, and nothing is
         // written.
